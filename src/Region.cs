@@ -1,0 +1,9 @@
+namespace GeoLoader.Entities
+{
+  public class Region
+  {
+    public int Id { get; set; }
+
+    public string Name { get; set; }
+  }
+}
