@@ -42,8 +42,8 @@ namespace GeoLoader.Business.Loaders
         // rejoins them before the split.
         var names = "";
         var ids = "";
-        // For any countryId without a case, both strings stay empty. The split then yields one
-        // empty id, and Convert.ToInt32 throws FormatException on it.
+        // A countryId without a case has no built-in list to fall back to, so the scraped regions
+        // are returned as found.
         switch (countryId)
         {
           case 1: // Азербайджан
@@ -151,6 +151,8 @@ namespace GeoLoader.Business.Loaders
                     "','Сааремаа','Тартумаа','Харьюмаа','Хийумаа','Ярвамаа";
             ids = "1,2,3,4,5,7,6,8,9,10,11,12,13,14,15";
             break;
+          default:
+            return result;
         }
         var nameRegions = names.Split(new[] { "','" }, StringSplitOptions.None);
         var idRegions = ids.Split(',');

@@ -37,11 +37,13 @@ namespace GeoLoader.Tests
     }
 
     [Fact]
-    public void ListThrowsForACountryWithoutBuiltInList()
+    public void ListReturnsTheScrapedRowsForACountryWithoutBuiltInList()
     {
-      using (Serve(""))
+      using (Serve(Row("99,5", "Остров")))
       {
-        Assert.Throws<FormatException>(() => new RegionLoader().List(99));
+        var result = new RegionLoader().List(99);
+
+        Assert.Equal(new[] { "5 Остров" }, result.Select(r => r.Id + " " + r.Name));
       }
     }
 
