@@ -21,13 +21,11 @@ namespace GeoLoader.Business.Loaders
       // newline. With countryId 4, the text value="4,7" checked ...></td><td>Name then a newline
       // gives Id 7 and Name "Name".
       var regex = new Regex(String.Format(@"value=\""{0},(\d+)\"" checked ([\w=""\s()]+)></td><td>([^<]+)\n", countryId));
-      var matches = regex.Matches(html);
-      Region region;
-      foreach (Match match in matches)
+      foreach (Match match in regex.Matches(html))
       {
         // Group 1 holds only \d characters, but .NET \d also matches non-ASCII digits, which
         // int.Parse rejects. A run too long for int overflows.
-        region = new Region { Id = int.Parse(match.Groups[1].Value), Name = match.Groups[3].Value };
+        var region = new Region { Id = int.Parse(match.Groups[1].Value), Name = match.Groups[3].Value };
         // Rows with id 0 are dropped and do not count toward the two-region threshold below.
         if (region.Id > 0)
           result.Add(region);
@@ -161,8 +159,7 @@ namespace GeoLoader.Business.Loaders
         // shorter.
         for (var i = 0; i < nameRegions.Length; i++)
         {
-          var id = Convert.ToInt32(idRegions[i]);
-          result.Add(new Region { Id = id, Name = nameRegions[i] });
+          result.Add(new Region { Id = Convert.ToInt32(idRegions[i]), Name = nameRegions[i] });
         }
       }
 
